@@ -292,6 +292,10 @@ public class HeliController : MonoBehaviour {
         
         if (!Game_Manager.isFailed && !mov_status && Game_Manager.instance.isPlaying && !Game_Manager.end_fuel_once)
         {
+            if (is_box_Trig)
+            {
+                boundry_timer();
+            }
             if (isFly)
             {          
                 // A plane that starts in the air holds speed 0.4 for its first second, which is

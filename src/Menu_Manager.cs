@@ -195,7 +195,7 @@ public class Menu_Manager : MonoBehaviour
 		{
 			menu.SetActive (false);
 
-			store_manager_.GetComponent<Store_Manager> ().select_level_dialogue ();
+			select_level_dialogue ();
 			Game_Manager.isLevel_Continue = false;
 
 		}
@@ -1343,8 +1343,8 @@ public class Menu_Manager : MonoBehaviour
 
 
 	/// <summary>
-	/// The health_Index check applies only when the chosen level is the next one (level_played ==
-	/// level_number - 1). Any other level loads without a check. If the stored value is below the
+	/// The p_Cash check applies only when the chosen level is the next one (level_played ==
+	/// level_number - 1). Any other level loads without a check. If the saved cash is below the
 	/// threshold, the ad-for-life dialogue opens instead.
 	/// </summary>
 	public void load_level()
@@ -1354,7 +1354,7 @@ public class Menu_Manager : MonoBehaviour
 		case 1:
 			if (level_played == 0)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 10000)
+				if (PlayerPrefs.GetInt ("p_Cash") >= 10000)
 				{
 					activate_loading ();
 					// The loading screen is shown at once and the scene loads six seconds later
@@ -1377,7 +1377,7 @@ public class Menu_Manager : MonoBehaviour
 		case 2:
 			if (level_played == 1)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 10000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 10000) 
 				{
 					activate_loading ();
 					Invoke ("level2", 6f);
@@ -1398,7 +1398,7 @@ public class Menu_Manager : MonoBehaviour
 		case 3:
 			if (level_played == 2)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 20000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 20000) 
 				{
 					activate_loading ();
 					Invoke ("level3", 6f);
@@ -1419,7 +1419,7 @@ public class Menu_Manager : MonoBehaviour
 		case 4:
 			if (level_played == 3)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 30000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 30000) 
 				{
 					activate_loading ();
 					Invoke ("level4", 6f);
@@ -1440,7 +1440,7 @@ public class Menu_Manager : MonoBehaviour
 		case 5:
 			if (level_played == 4)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 40000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 40000) 
 				{
 					activate_loading ();
 					Invoke ("level5", 6f);
@@ -1461,7 +1461,7 @@ public class Menu_Manager : MonoBehaviour
 		case 6:
 			if (level_played == 5)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 50000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 50000) 
 				{
 					activate_loading ();
 					Invoke ("level6", 6f);
@@ -1482,7 +1482,7 @@ public class Menu_Manager : MonoBehaviour
 		case 7:
 			if (level_played == 6)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 50000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 50000) 
 				{
 					activate_loading ();
 					Invoke ("level7", 6f);
@@ -1503,7 +1503,7 @@ public class Menu_Manager : MonoBehaviour
 		case 8:
 			if (level_played == 7)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 70000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 70000) 
 				{
 					activate_loading ();
 					Invoke ("level8", 6f);
@@ -1524,7 +1524,7 @@ public class Menu_Manager : MonoBehaviour
 		case 9:
 			if (level_played == 8)
 			{
-				if (PlayerPrefs.GetInt ("health_Index") >= 90000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 90000) 
 				{
 					activate_loading ();
 					Invoke ("level9", 6f);
