@@ -63,7 +63,8 @@ public static class Host
 				SceneManager.Frame ();
 				break;
 			case "throttle":
-				((HeliController) Find ("HeliController")).Throttle.value = float.Parse (words [1]);
+				HeliController heli = (HeliController) Find ("HeliController") ?? throw new ArgumentException ("no plane in this scene");
+				heli.Throttle.value = float.Parse (words [1]);
 				break;
 			case "show":
 				Show ();
@@ -94,7 +95,7 @@ public static class Host
 
 	static MonoBehaviour Find (string type)
 	{
-		return SceneManager.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().First (c => c.GetType ().Name == type);
+		return SceneManager.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().FirstOrDefault (c => c.GetType ().Name == type);
 	}
 
 	/// <summary>

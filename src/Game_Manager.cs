@@ -56,9 +56,10 @@ public class Game_Manager : MonoBehaviour
 		{
 			isPlaying = false;
 			int level = int.Parse (Application.loadedLevelName.Substring ("Level".Length));
-			if (PlayerPrefs.GetInt ("level_Unlocked") <= level && level < 9)
+			int unlocked = level < 9 ? level + 1 : 9;
+			if (PlayerPrefs.GetInt ("level_Unlocked") < unlocked)
 			{
-				PlayerPrefs.SetInt ("level_Unlocked", level + 1);
+				PlayerPrefs.SetInt ("level_Unlocked", unlocked);
 			}
 			if (PlayerPrefs.GetInt ("level_played") < level)
 			{

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 
 		public static float deltaTime { get; internal set; }
-		public static float time { get { return (float) SceneManager.now; } }
 	}
 
 	public enum TouchPhase

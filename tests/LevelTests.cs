@@ -161,7 +161,7 @@ public class LevelTests : Play
 	[Fact]
 	public void Progress_is_saved_only_upward_and_at_most_level_9 ()
 	{
-		PlayerPrefs.SetInt ("level_Unlocked", 9);
+		PlayerPrefs.SetInt ("level_Unlocked", 8);
 		PlayerPrefs.SetInt ("level_played", 4);
 		foreach (int level in new[] { 1, 9 })
 		{
@@ -169,9 +169,9 @@ public class LevelTests : Play
 			plane.position = new Vector3 (0, 2, 200);
 			Do ("wait 1.6");
 			Assert.True (Active ("complete_panel"));
+			Assert.Equal (level == 1 ? 8 : 9, PlayerPrefs.GetInt ("level_Unlocked"));
+			Assert.Equal (level == 1 ? 4 : 9, PlayerPrefs.GetInt ("level_played"));
 		}
-		Assert.Equal (9, PlayerPrefs.GetInt ("level_Unlocked"));
-		Assert.Equal (9, PlayerPrefs.GetInt ("level_played"));
 	}
 
 	[Fact]

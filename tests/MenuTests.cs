@@ -106,14 +106,14 @@ public class MenuTests : Play
 	public void Sound_and_music_settings_are_saved_and_mute_what_they_name ()
 	{
 		Do ("Menu_Manager.setting", "Menu_Manager.MenuSound_click false");
-		Assert.Equal (0, PlayerPrefs.GetInt ("soundEffects"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("soundEffects", 1));
 		Assert.True (PlaySound.instance.planeSound.mute && PlaySound.instance.flySound.mute && !PlaySound.instance.bgMusic.mute);
 		Assert.True (Active ("soundOff") && !Active ("soundOn"));
 		int printed = output.ToString ().Length;
 		Do ("Menu_Manager.backToMenu");
 		Assert.DoesNotContain ("sound played", output.ToString ().Substring (printed));
 		Do ("Menu_Manager.MenuMusic_click false");
-		Assert.True (PlaySound.instance.bgMusic.mute && PlayerPrefs.GetInt ("background") == 0);
+		Assert.True (PlaySound.instance.bgMusic.mute && PlayerPrefs.GetInt ("background", 1) == 0);
 		Do ("Menu_Manager.MenuSound_click true", "Menu_Manager.MenuMusic_click true", "Menu_Manager.play");
 		Assert.True (MyAudioSettings.soundEffects == 1 && MyAudioSettings.background == 1 && !PlaySound.instance.bgMusic.mute);
 		Assert.EndsWith ("sound played: buttonSound\nad shown: interstitial\n", output.ToString ());
