@@ -115,7 +115,7 @@ public static class Host
 				+ (camera != null && camera.enabled ? " (camera on)" : string.Empty)
 				+ (animation == null ? string.Empty : string.Concat (animation.Cast<AnimationState> ().Where (s => animation.IsPlaying (s.name)).Select (s => " (playing " + s.name + ")"))));
 		}
-		HeliController heli = SceneManager.objects.Select (o => o.GetComponent<HeliController> ()).FirstOrDefault (h => h != null);
+		HeliController heli = (HeliController) Find ("HeliController");
 		if (heli != null)
 		{
 			Console.WriteLine ("plane: position " + heli.transform.position + " rotation " + heli.transform.eulerAngles + " speed " + heli.speedText.GetComponent<Text> ().text);
