@@ -99,8 +99,8 @@ public static class Host
 	}
 
 	/// <summary>
-	/// A line for each active object, with its text, camera and playing clips; then the plane and
-	/// the saved preferences.
+	/// A line for each active object, with its text, camera, muted sound and playing clips; then
+	/// the plane and the saved preferences.
 	/// </summary>
 	static void Show ()
 	{
@@ -110,9 +110,11 @@ public static class Host
 			Text text = o.GetComponent<Text> ();
 			Camera camera = o.GetComponent<Camera> ();
 			Animation animation = o.GetComponent<Animation> ();
+			AudioSource audio = o.GetComponent<AudioSource> ();
 			Console.WriteLine ("  " + o.name
 				+ (text != null && text.enabled && text.text != string.Empty ? ": " + text.text : string.Empty)
 				+ (camera != null && camera.enabled ? " (camera on)" : string.Empty)
+				+ (audio != null && audio.mute ? " (muted)" : string.Empty)
 				+ (animation == null ? string.Empty : string.Concat (animation.Cast<AnimationState> ().Where (s => animation.IsPlaying (s.name)).Select (s => " (playing " + s.name + ")"))));
 		}
 		HeliController heli = (HeliController) Find ("HeliController");

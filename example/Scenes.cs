@@ -104,7 +104,7 @@ public static class Scenes
 		heli.angleMeter = new GameObject ("angleMeter", typeof (RectTransform)).transform;
 		heli.center_object = new GameObject ("center_object");
 		heli.center_object.transform.position = new Vector3 (0, 0, 120);
-		heli.boundry_val = 1500;
+		heli.boundry_val = 400;
 		heli.plane_audios = new[] { new AudioClip { name = "engine_start" }, new AudioClip { name = "engine" } };
 		heli.shadow_height = 20;
 		heli.Delay_inopenwings = 1;
