@@ -667,6 +667,7 @@ public class HeliController : MonoBehaviour {
                 if (boundry_val != 0)
                 {
                     counter_val.enabled = false;
+                    boundry_alarming = 0;
                 }
             }
         }
@@ -730,13 +731,12 @@ public class HeliController : MonoBehaviour {
         landingGear.SetActive(false);
     }
     /// <summary>
-    /// This runs from calculateHeight, which ticks every 0.1 s, yet it adds Time.deltaTime. The
-    /// 5-unit limit is therefore not 5 real seconds. The counter is never reset, so later
-    /// excursions build up time.
+    /// This runs from calculateHeight, which ticks every 0.1 s, so each call adds 0.1 s. Coming
+    /// back inside the boundary resets the count.
     /// </summary>
     void exceedLimit()
     {
-        boundry_alarming += Time.deltaTime;
+        boundry_alarming += 0.1f;
 
 
         if (boundry_alarming > 5)

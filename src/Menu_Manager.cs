@@ -287,6 +287,7 @@ public class Menu_Manager : MonoBehaviour
 				}
 				else if (menu.activeInHierarchy == true && inapp_cash_dialogue.activeInHierarchy == false && More_obj.activeInHierarchy == true)
 				{
+					isEscape = !isEscape;
 					More_obj.SetActive (false);
 
 				}
@@ -307,6 +308,9 @@ public class Menu_Manager : MonoBehaviour
 					isEscape = !isEscape;
 
 					storeToMenu_anim_play();
+					bg_Store_Sprite.SetActive ( false );
+					bg_Menu_Sprite.SetActive ( true );
+					Store_Manager.instance.enable_plane_OnBack ();
 					inapp_cash_dialogue.SetActive (false);
 					ad_life_dialogue.SetActive (false);
 				}
@@ -956,9 +960,16 @@ public class Menu_Manager : MonoBehaviour
 
 		StopAllCoroutines ();
 		StartCoroutine (print_text ());
-		// For levels 8 and 9, Start is enabled without comparing against level_unlocked.
-		start.SetActive (true);
-		start_disable.SetActive (false);
+		if(level_unlocked >= 8)
+		{
+			start.SetActive (true);
+			start_disable.SetActive (false);
+		}
+		else
+		{
+			start.SetActive (false);
+			start_disable.SetActive (true);
+		}
 
 
 		click_sound ();
@@ -977,8 +988,16 @@ public class Menu_Manager : MonoBehaviour
 
 		StopAllCoroutines ();
 		StartCoroutine (print_text ());
-		start.SetActive (true);
-		start_disable.SetActive (false);
+		if(level_unlocked >= 9)
+		{
+			start.SetActive (true);
+			start_disable.SetActive (false);
+		}
+		else
+		{
+			start.SetActive (false);
+			start_disable.SetActive (true);
+		}
 
 		click_sound ();
 	}
@@ -1482,7 +1501,7 @@ public class Menu_Manager : MonoBehaviour
 		case 7:
 			if (level_played == 6)
 			{
-				if (PlayerPrefs.GetInt ("p_Cash") >= 50000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 70000) 
 				{
 					activate_loading ();
 					Invoke ("level7", 6f);
@@ -1503,7 +1522,7 @@ public class Menu_Manager : MonoBehaviour
 		case 8:
 			if (level_played == 7)
 			{
-				if (PlayerPrefs.GetInt ("p_Cash") >= 70000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 90000) 
 				{
 					activate_loading ();
 					Invoke ("level8", 6f);
@@ -1524,7 +1543,7 @@ public class Menu_Manager : MonoBehaviour
 		case 9:
 			if (level_played == 8)
 			{
-				if (PlayerPrefs.GetInt ("p_Cash") >= 90000) 
+				if (PlayerPrefs.GetInt ("p_Cash") >= 110000) 
 				{
 					activate_loading ();
 					Invoke ("level9", 6f);

@@ -47,15 +47,16 @@ public class rotate_cam : MonoBehaviour {
 			}
 
 			// Only the swipe's start and last moved positions count. Swipes shorter than 80 pixels
-			// either way fall through to call_up.
+			// either way turn nothing.
 			if(touch.phase==TouchPhase.Ended){
 				if(posF.x - posL.x>80f){
 					call_left();
-				}else if(posF.x - posL.x>-80f){
-					call_up();
-				}else if(posF.y - posL.y>-80f){
+				}else if(posF.x - posL.x<-80f){
 					call_right();
+				}else if(posF.y - posL.y<-80f){
+					call_up();
 				}else if(posF.y - posL.y>80f){
+					call_down();
 				}
 			}
 		}

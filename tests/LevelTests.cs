@@ -211,9 +211,15 @@ public class LevelTests : Play
 	{
 		Level (2);
 		plane.position = new Vector3 (0, 60, 1700);
-		Do ("wait 7");
+		Do ("wait 3");
+		plane.position = new Vector3 (0, 60, 0);
+		Do ("wait 0.2");
+		plane.position = new Vector3 (0, 60, 1700);
+		Do ("wait 1.5");
 		Assert.Equal ("Move Back To Mission", Text ("counter_val"));
-		Do ("wait 24");
+		Do ("wait 2.5");
+		Assert.False (Game_Manager.isFailed);
+		Do ("wait 1.2");
 		Assert.True (Game_Manager.isFailed && Active ("failed_panel"));
 		Assert.Equal ("Mission Failed ", Text ("counter_val"));
 		Level (9);

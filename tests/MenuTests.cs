@@ -55,6 +55,8 @@ public class MenuTests : Play
 		Assert.True (Active ("menu") && !Active ("settingDialogue"));
 		Do ("Menu_Manager.OnClick_More", "key Escape");
 		Assert.True (Active ("menu") && !Active ("More_obj"));
+		Do ("Menu_Manager.store_View", "wait 2.1", "key Escape", "wait 1.1");
+		Assert.True (Active ("menu") && Active ("bg_Menu_Sprite") && !Active ("bg_Store_Sprite"));
 	}
 
 	[Fact]
@@ -72,6 +74,8 @@ public class MenuTests : Play
 		Assert.Equal ("Bring the plane down on the runway.", Text ("mission[2]"));
 		Do ("Menu_Manager.level4_Button");
 		Assert.Equal (string.Empty, Text ("missions_Text"));
+		Assert.True (Active ("start_disable") && !Active ("start"));
+		Do ("Menu_Manager.level8_Button");
 		Assert.True (Active ("start_disable") && !Active ("start"));
 	}
 
@@ -162,10 +166,14 @@ public class MenuTests : Play
 		Do ("touch began 600 300", "touch moved 400 300", "touch ended 400 300");
 		Animation views = Get<Animation> ("menuCamera");
 		Assert.True (views.IsPlaying ("camera_rot_left"));
-		Do ("wait 2.6", "touch began 400 300", "touch ended 400 300", "wait 0.1");
+		Do ("wait 2.6", "touch began 400 300", "touch ended 400 300", "wait 2.6");
+		Assert.False (views.IsPlaying ("camera_rot_left") || views.IsPlaying ("camera_rot_up"));
+		Do ("touch began 400 300", "touch moved 400 500", "touch ended 400 500", "wait 0.1");
 		Assert.True (views.IsPlaying ("camera_rot_left") && views ["camera_rot_left"].speed == -1);
 		Do ("wait 2.5");
 		Assert.True (views.IsPlaying ("camera_rot_up"));
+		Do ("wait 2.6", "touch began 400 500", "touch moved 400 300", "touch ended 400 300", "wait 2.6");
+		Assert.True (views.IsPlaying ("camera_rot_down"));
 	}
 
 	[Fact]
