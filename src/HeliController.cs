@@ -24,7 +24,7 @@ public class HeliController : MonoBehaviour {
     /// Forward-speed multiplier; Start sets it to 1 unless isPlane_Max is set, so only max planes
     /// move at five times the rate.
     /// </summary>
-    int isPlane_Exspeed = 5;
+    int speedMultiplier = 5;
 
     float clippingVal;
     public int transform_y_val = 150;
@@ -190,7 +190,7 @@ public class HeliController : MonoBehaviour {
         Application.targetFrameRate = 60;
         if (!isPlane_Max)
         {
-            isPlane_Exspeed = 1;
+            speedMultiplier = 1;
         }
         counter_val.enabled = false;
         isBoost = false;
@@ -410,7 +410,7 @@ public class HeliController : MonoBehaviour {
                 {
                     rig.GetComponent<Rigidbody>().useGravity = true;
                     isGravity = true;
-                    transform.Translate(Vector3.forward * 1.5f * isPlane_Exspeed * Time.deltaTime * 2f);
+                    transform.Translate(Vector3.forward * 1.5f * speedMultiplier * Time.deltaTime * 2f);
 
                     rot.x = Mathf.LerpAngle(rot.x, 1.2f * (bend_yAxis + 5f), Time.deltaTime * 2f);
                     switch_cam();
@@ -425,7 +425,7 @@ public class HeliController : MonoBehaviour {
             {
                 rig.GetComponent<Rigidbody>().useGravity = true;
                 isGravity = true;
-                transform.Translate(Vector3.forward * 2f * isPlane_Exspeed * Time.deltaTime * 10f);
+                transform.Translate(Vector3.forward * 2f * speedMultiplier * Time.deltaTime * 10f);
 
                 rot.x = Mathf.LerpAngle(rot.x, 1.2f * (bend_yAxis + 5f), Time.deltaTime * 2f);
             }
@@ -434,7 +434,7 @@ public class HeliController : MonoBehaviour {
             {
                 rot.x = Mathf.LerpAngle(rot.x, joyPos.y * bend_yAxis, Time.deltaTime * 1f);
 
-                transform.Translate(Vector3.forward * speed * isPlane_Exspeed * Time.deltaTime * 10f);
+                transform.Translate(Vector3.forward * speed * speedMultiplier * Time.deltaTime * 10f);
                 if (air_particles.activeInHierarchy)
                 {
                     air_particles.SetActive(false);
@@ -444,7 +444,7 @@ public class HeliController : MonoBehaviour {
             {
                 rot.x = Mathf.LerpAngle(rot.x, joyPos.y * (bend_yAxis + 5f), Time.deltaTime * 1f);
 
-                transform.Translate(Vector3.forward * speed * isPlane_Exspeed * Time.deltaTime * 10f);
+                transform.Translate(Vector3.forward * speed * speedMultiplier * Time.deltaTime * 10f);
 
                 if (heightVal > (particles_activation_height - air_activation) && !air_particles.activeInHierarchy)
                 {
@@ -547,9 +547,9 @@ public class HeliController : MonoBehaviour {
     /// islanded_Success then goes false until the next Start. The camera is detached so it stays in
     /// place after the plane is completed.
     /// </summary>
-    void OnTriggerStay(Collider oth)
+    void OnTriggerStay(Collider other)
     {
-        if (oth.gameObject.tag == "landstay" && speed <= 0.1f && islanded_Success)
+        if (other.gameObject.tag == "landstay" && speed <= 0.1f && islanded_Success)
         {
             islanded_Success = false;
             PlaySound.instance.PlayLandedSuccessfullySound();
@@ -565,14 +565,14 @@ public class HeliController : MonoBehaviour {
         }
         // The route countdown text is cleared each frame while inside box_Trig; leaving it resets
         // count_down to 10.
-        if (oth.gameObject.tag == "box_Trig")
+        if (other.gameObject.tag == "box_Trig")
         {
             counter_text.text = string.Empty;
         }
     }
-    void OnTriggerExit(Collider othe)
+    void OnTriggerExit(Collider other)
     {
-        if (othe.gameObject.tag == "box_Trig")
+        if (other.gameObject.tag == "box_Trig")
         {
             count_down = 10;
             alert_for_route.SetActive(false);
@@ -981,7 +981,7 @@ public class HeliController : MonoBehaviour {
         switch_cam();
         rig.GetComponent<Rigidbody>().useGravity = true;
         isGravity = true;
-        transform.Translate(Vector3.forward * 1.5f * isPlane_Exspeed * Time.deltaTime * 2f);
+        transform.Translate(Vector3.forward * 1.5f * speedMultiplier * Time.deltaTime * 2f);
     }
     /// <summary>
     /// Index 3 is the crash view, so All_camera needs at least four entries.

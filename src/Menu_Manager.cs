@@ -1009,9 +1009,9 @@ public class Menu_Manager : MonoBehaviour
 	/// </summary>
 	IEnumerator print_text() 
 	{
-		foreach (Text letters in mission) 
+		foreach (Text mission_text in mission) 
 		{
-			letters.text = string.Empty;
+			mission_text.text = string.Empty;
 		}
 		switch(level_number)
 		{
