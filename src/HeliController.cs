@@ -408,7 +408,7 @@ public class HeliController : MonoBehaviour {
             {
                 if (transform.position.y > 2.3f)
                 {
-                    rig.GetComponent<Rigidbody>().useGravity = true;
+                    rig.useGravity = true;
                     isGravity = true;
                     transform.Translate(Vector3.forward * 1.5f * speedMultiplier * Time.deltaTime * 2f);
 
@@ -423,7 +423,7 @@ public class HeliController : MonoBehaviour {
             // any height.
             if (speed <= 0.1 && rayCast.isWater)
             {
-                rig.GetComponent<Rigidbody>().useGravity = true;
+                rig.useGravity = true;
                 isGravity = true;
                 transform.Translate(Vector3.forward * 2f * speedMultiplier * Time.deltaTime * 10f);
 
@@ -432,7 +432,7 @@ public class HeliController : MonoBehaviour {
 
             if (speed < 0.3f)
             {
-                rot.x = Mathf.LerpAngle(rot.x, joyPos.y * bend_yAxis, Time.deltaTime * 1f);
+                rot.x = Mathf.LerpAngle(rot.x, joyPos.y * bend_yAxis, Time.deltaTime);
 
                 transform.Translate(Vector3.forward * speed * speedMultiplier * Time.deltaTime * 10f);
                 if (air_particles.activeInHierarchy)
@@ -442,7 +442,7 @@ public class HeliController : MonoBehaviour {
             }
             else
             {
-                rot.x = Mathf.LerpAngle(rot.x, joyPos.y * (bend_yAxis + 5f), Time.deltaTime * 1f);
+                rot.x = Mathf.LerpAngle(rot.x, joyPos.y * (bend_yAxis + 5f), Time.deltaTime);
 
                 transform.Translate(Vector3.forward * speed * speedMultiplier * Time.deltaTime * 10f);
 
@@ -460,7 +460,7 @@ public class HeliController : MonoBehaviour {
             // degrees of bank.
             if (heightVal > 2.2f)
             {
-                rot.z = Mathf.LerpAngle(rot.z, joyPos.x * 1 * -25f, Time.deltaTime * 2f);
+                rot.z = Mathf.LerpAngle(rot.z, joyPos.x * -25f, Time.deltaTime * 2f);
             }
 
             // Yaw is added on top of the current heading, so the plane keeps turning while the
@@ -505,7 +505,7 @@ public class HeliController : MonoBehaviour {
             // showing.
             if (plane_activator.instance.buttonHold)
             {
-                speedBoost = 00;
+                speedBoost = 0;
                 speed = Mathf.Lerp(speed, speedBoost, Time.deltaTime);
                 btnHold.SetActive(true);
             }
@@ -555,9 +555,9 @@ public class HeliController : MonoBehaviour {
             PlaySound.instance.PlayLandedSuccessfullySound();
             foreach (Camera a in All_camera)
             {
-                a.GetComponent<Camera>().enabled = false;
+                a.enabled = false;
             }
-            missionCompleteCamera.GetComponent<Camera>().enabled = true;
+            missionCompleteCamera.enabled = true;
             missionCompleteCamera.transform.parent = null;
 
             Invoke("comp", 1.4f);
@@ -826,21 +826,21 @@ public class HeliController : MonoBehaviour {
 		{
 			    if(i == camera_Index){
                     button_click_sound();
-                        All_camera[i].GetComponent<Camera>().enabled = true;
+                        All_camera[i].enabled = true;
                     if (All_camera[i].gameObject.tag == "MainCamera")
                     {
                         engineAudio.mute = false;
-                        plane_fly.GetComponent<AudioSource>().mute = true;
+                        plane_fly.mute = true;
                     }
                     else
                     {
                         engineAudio.mute = true;
-                        plane_fly.GetComponent<AudioSource>().mute = false;
+                        plane_fly.mute = false;
 
                     }
 			    }
 			    else{
-                        All_camera[i].GetComponent<Camera>().enabled = false;
+                        All_camera[i].enabled = false;
 
 			    }
 		}
@@ -960,9 +960,9 @@ public class HeliController : MonoBehaviour {
 	{
         foreach (Camera a in All_camera)
         {
-            a.GetComponent<Camera>().enabled = false;
+            a.enabled = false;
         }
-        mCameraObj.GetComponent<Camera>().enabled = true;
+        mCameraObj.enabled = true;
 	}
     public void reloadScene()
     {
@@ -979,7 +979,7 @@ public class HeliController : MonoBehaviour {
     public void fuel_end_force()
     {
         switch_cam();
-        rig.GetComponent<Rigidbody>().useGravity = true;
+        rig.useGravity = true;
         isGravity = true;
         transform.Translate(Vector3.forward * 1.5f * speedMultiplier * Time.deltaTime * 2f);
     }
@@ -990,9 +990,9 @@ public class HeliController : MonoBehaviour {
     {
         foreach (Camera a in All_camera)
         {
-            a.GetComponent<Camera>().enabled = false;
+            a.enabled = false;
         }
-        All_camera[3].GetComponent<Camera>().enabled = true;
+        All_camera[3].enabled = true;
     }
     private void notification_text(bool gear_text, bool speed_text)
     {
